@@ -25,7 +25,7 @@ namespace MB4
             double alfa = 360 - azymut;
             if (alfa < 0)
             {
-                alfa = 360 - alfa;
+                alfa = 360 + alfa;
             }
             return alfa;
         }
