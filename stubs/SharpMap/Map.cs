@@ -18,7 +18,7 @@ namespace SharpMap
         /// <summary>
         /// The world width across the image; the world height follows the image's aspect.
         /// </summary>
-        public double Zoom { get; set; } = 1;
+        public double Zoom { get; set; }
 
         /// <summary>
         /// The image size in pixels.
