@@ -40,7 +40,7 @@ namespace MB4.Tests
     {
         readonly MBSharpMapTools MBS = new MBSharpMapTools();
 
-        // Clockwise with Y up: up, right, down, left.
+        // With Y up, the square runs clockwise and the triangle counter-clockwise; the point is no polygon.
         readonly VectorLayer v = Warstwy.Warstwa(Warstwy.Wielokat(0, 0, 0, 10, 10, 10, 10, 0), Warstwy.Wielokat(20, 0, 26, 0, 20, 6), new Point(1, 1));
 
         [Fact]
