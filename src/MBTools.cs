@@ -71,7 +71,7 @@ namespace MB4
 
                 SolidBrush blueBrush = new SolidBrush(Color.Black);
 
-                Pen ptest = new Pen(new SolidBrush(Color.Black), 10);
+                Pen ptest = new Pen(blueBrush, 10);
                 ptest.LineJoin = System.Drawing.Drawing2D.LineJoin.Miter;
 
                 g.FillEllipse(blueBrush, new RectangleF(50, 50, 20, 20));
@@ -83,9 +83,12 @@ namespace MB4
                 
                 g.FillPolygon(blueBrush, p);
                 g.DrawPolygon(ptest, p);
+                ptest.Dispose();
+                blueBrush.Dispose();
 
                 blueBrush = new SolidBrush(Color.White);
                 g.FillEllipse(blueBrush, new RectangleF(55, 55, 10, 10));
+                blueBrush.Dispose();
             }
             return btm;
         }
