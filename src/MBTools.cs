@@ -69,26 +69,26 @@ namespace MB4
                 int x4t = (int)(60 + (30) * Math.Sin(k + al));
                 int y4t = (int)(60 - (30) * Math.Cos(k + al));
 
-                SolidBrush blueBrush = new SolidBrush(Color.Black);
+                SolidBrush brush = new SolidBrush(Color.Black);
 
-                Pen ptest = new Pen(blueBrush, 10);
-                ptest.LineJoin = System.Drawing.Drawing2D.LineJoin.Miter;
+                Pen pen = new Pen(brush, 10);
+                pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Miter;
 
-                g.FillEllipse(blueBrush, new RectangleF(50, 50, 20, 20));
+                g.FillEllipse(brush, new RectangleF(50, 50, 20, 20));
 
-                g.DrawLine(ptest, x0t, y0t, x1t, y1t);
+                g.DrawLine(pen, x0t, y0t, x1t, y1t);
 
                 // The first point is repeated so that DrawPolygon outlines a closed triangle.
                 PointF[] p= { new PointF(x3t, y3t), new PointF(x2t, y2t), new PointF(x4t, y4t), new PointF(x3t, y3t) } ;
                 
-                g.FillPolygon(blueBrush, p);
-                g.DrawPolygon(ptest, p);
-                ptest.Dispose();
-                blueBrush.Dispose();
+                g.FillPolygon(brush, p);
+                g.DrawPolygon(pen, p);
+                pen.Dispose();
+                brush.Dispose();
 
-                blueBrush = new SolidBrush(Color.White);
-                g.FillEllipse(blueBrush, new RectangleF(55, 55, 10, 10));
-                blueBrush.Dispose();
+                brush = new SolidBrush(Color.White);
+                g.FillEllipse(brush, new RectangleF(55, 55, 10, 10));
+                brush.Dispose();
             }
             return btm;
         }
