@@ -215,21 +215,21 @@ namespace MB4
         }
         public int Detect_LineS(System.Drawing.PointF p, VectorLayer wektor_pisak, int ita_geometria, float d, SharpMap.Forms.MapBox mapBox1)
         {
-            Point who = new Point(0, 0);
+            Point skad = new Point(0, 0);
             Point dokad = new Point(0, 0);
 
             for (int ity_punkt = 0; ity_punkt < Count_points_in_Geometry(wektor_pisak, ita_geometria) - 1; ity_punkt++)
             {
-                who = Point_from_Geometry(ity_punkt, wektor_pisak, ita_geometria);
+                skad = Point_from_Geometry(ity_punkt, wektor_pisak, ita_geometria);
                 dokad = Point_from_Geometry(ity_punkt + 1, wektor_pisak, ita_geometria);
 
-                PointF pwho = mapBox1.Map.WorldToImage(who);
+                PointF pskad = mapBox1.Map.WorldToImage(skad);
                 PointF pdokad = mapBox1.Map.WorldToImage(dokad);
 
                 // For a point on the segment, the sum of its distances to the two ends equals the
                 // segment length, so this slack grows as p moves off the edge. Example: ends 10
                 // apart and p at distances 6 and 6 gives slack 2.
-                if (MBM.odlegloscF(p, pwho) + MBM.odlegloscF(p, pdokad) - MBM.odlegloscF(pdokad, pwho) < d)
+                if (MBM.odlegloscF(p, pskad) + MBM.odlegloscF(p, pdokad) - MBM.odlegloscF(pdokad, pskad) < d)
                 {
                     return ity_punkt;
                 }
