@@ -35,7 +35,7 @@ namespace MB4
         /// </summary>
         public void cyfry(KeyEventArgs e)
         {
-            if ((e.KeyValue >= 48 && e.KeyValue <= 57) | (e.KeyValue >= 96 && e.KeyValue <= 105) | (e.KeyValue == 188) | (e.KeyValue == 13) | (e.KeyValue == 190) | (e.KeyValue == 8) | (e.KeyValue == 46) | (e.KeyValue == 110))
+            if ((e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) | (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) | (e.KeyCode == Keys.Oemcomma) | (e.KeyCode == Keys.Enter) | (e.KeyCode == Keys.OemPeriod) | (e.KeyCode == Keys.Back) | (e.KeyCode == Keys.Delete) | (e.KeyCode == Keys.Decimal))
             {
             }
             else
